@@ -1,0 +1,10 @@
+using UnityEngine ;
+using UnityEngine.UI ;
+
+public class UIDataItemsWindow
+{
+    /// <summary>
+    /// The item currently shown in the items window.
+    /// </summary>
+    public Model Item;
+}
