@@ -152,10 +152,10 @@ public sealed class ControllerHouseCars : ControllerHouseElement<HouseCarCategor
                 if(cat.Models[j].ID == slot)
                 {
                     cat.Models.RemoveAt(j);
-                    // Available reflects only the category that held the slot, so a car left in
-                    // another category can still leave the section marked unavailable. The emptied
-                    // category stays in the list.
-                    Available = (cat.Models.Count > 0) ? 1 : 0;
+                    // The emptied category stays in the list, and the removed car leaves the cache,
+                    // so a car stored later in the same slot is shown.
+                    cacheModel = null;
+                    CheckAvailable();
                     return;
                 }
             }

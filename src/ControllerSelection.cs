@@ -145,7 +145,7 @@ public abstract class ControllerShop<T, T2> : ControllerSelection<T, T2>, IBuild
         cats = new DataCategory[size];
         // j fills from the end; since both lists are walked backwards, visible entries keep their
         // original order with no gaps.
-        for(int i = categories.Count - 1, j = i; i >= 0; i--)
+        for(int i = categories.Count - 1, j = size - 1; i >= 0; i--)
         {
             cat = categories[i];
             if(cat.Visible != (int)Visible.True)
@@ -172,7 +172,7 @@ public abstract class ControllerShop<T, T2> : ControllerSelection<T, T2>, IBuild
             }
 
             c.Types = new int[size2];
-            for(int k = models.Count - 1, g = k; k >= 0; k--)
+            for(int k = models.Count - 1, g = size2 - 1; k >= 0; k--)
             {
                 m2 = models[k];
                 if(m2.Visible != (int)Visible.True)
@@ -180,8 +180,6 @@ public abstract class ControllerShop<T, T2> : ControllerSelection<T, T2>, IBuild
                     continue;
                 }
 
-                // Like j, g starts at Models.Count-1; with hidden models ahead of it, it underruns
-                // the smaller Types array.
                 c.Types[g--] = m2.ID;
             }
             cats[j--] = c;

@@ -48,7 +48,7 @@ public class HouseWeapon : WeaponModel, IHouseModel
 
     public bool IsUsed()
     {
-        return PlayerController.I.ControlWeapon.AvailableWeapon(Type);
+        return PlayerController.I.ControlWeapon.CheckAvaialbleWeaponByKinds(Type);
     }
 
     Model IHouseModel.GetModel

@@ -77,6 +77,18 @@ public class WeaponsData : MonoBehaviour
         }
         return false;
     }
+    public string ViewCountAmmo(WeaponsKinds kind)
+    {
+        // The ammo of the carried weapon of that kind; empty when none is carried.
+        for (var i = AvailableWeapons.Count - 1; i >= 0; i--)
+        {
+            if (AvailableWeapons[i].Type == kind)
+            {
+                return AvailableWeapons[i].CountAmmoInCage + "/" + AvailableWeapons[i].CountAmmo;
+            }
+        }
+        return string.Empty;
+    }
     public bool CheckWeapon(WeaponsSubTypes subType, ref PropertiesWeapon pw)
     {
         for (var i = CurrentWeapons.Count - 1; i >= 0; i--)

@@ -67,6 +67,20 @@ namespace OSM
 			return newMission;
 		}
 
+		/// <summary>
+		/// Starts the tracker of the mission's kind and returns it; a kind with no tracker gives null.
+		/// </summary>
+		public static OSMMissionTemplate StartMission(OSMMissionInfo info)
+		{
+			if (info.TypeMission != OSMTypeMission.KillingPeople)
+			{
+				return null;
+			}
+			var mission = new OSMMissionKillingPeople(info, GetConditionsPeopleKilling(info.ID));
+			mission.StartMission();
+			return mission;
+		}
+
 		private static OSMMissionInfo CreateMission(int ID)
 		{
 			OSMMissionInfo info = new OSMMissionInfo();

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The component on car objects.
+/// </summary>
+public class CarInfo : MonoBehaviour
+{
+    public CarsKinds Kind;
+}
