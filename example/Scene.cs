@@ -15,6 +15,7 @@ public static class Scene
     public static ControllerUserDialogMessage Dialog;
     public static UIShopAndHouse UI;
     public static ControllerShopWeapons Shop;
+    public static List<ShopWeaponCategory> ShopCategories;
     public static GameObject Player;
     public static CarInfo[] Cars;
     public static Transform CameraRoot, PlaceModel;
@@ -90,15 +91,17 @@ public static class Scene
 
         Shop = new GameObject("WeaponShop").AddComponent<ControllerShopWeapons>();
         Shop.UI = UI;
+        ShopCategories = new List<ShopWeaponCategory>
+        {
+            ShopCategory(WeaponsKinds.Pistol, 1, 1, ShopItem(WeaponsKinds.DefaultPistol, 1)),
+            ShopCategory(WeaponsKinds.Shotgun, 0, 1, ShopItem(WeaponsKinds.Shotgun, 1)),
+            ShopCategory(WeaponsKinds.Rifle, 1, 1, ShopItem(WeaponsKinds.RifleM16, 1), ShopItem(WeaponsKinds.Sniper, 0)),
+            ShopCategory(WeaponsKinds.Sniper, 1, 0, ShopItem(WeaponsKinds.Sniper, 1))
+        };
+        // The engine sets the shop's serialized categories as the scene holds them.
         typeof(ControllerSelection<ShopWeaponCategory, ShopWeapon>)
             .GetField("categories", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(Shop, new List<ShopWeaponCategory>
-            {
-                ShopCategory(WeaponsKinds.Pistol, 1, 1, ShopItem(WeaponsKinds.DefaultPistol, 1)),
-                ShopCategory(WeaponsKinds.Shotgun, 0, 1, ShopItem(WeaponsKinds.Shotgun, 1)),
-                ShopCategory(WeaponsKinds.Rifle, 1, 1, ShopItem(WeaponsKinds.RifleM16, 1), ShopItem(WeaponsKinds.Sniper, 0)),
-                ShopCategory(WeaponsKinds.Sniper, 1, 0, ShopItem(WeaponsKinds.Sniper, 1))
-            });
+            .SetValue(Shop, ShopCategories);
 
         Cars = new[] { Car(CarsKinds.Sedan), Car(CarsKinds.Truck), Car(CarsKinds.Coupe) };
     }

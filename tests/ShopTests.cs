@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Reflection;
 using Xunit;
 
 public class ShopTests
@@ -27,8 +25,7 @@ public class ShopTests
     [Fact]
     public void OnlyVisibleCategoriesAndItemsAreListedInOrderWithTheirAvailability()
     {
-        var categories = (List<ShopWeaponCategory>)typeof(ControllerSelection<ShopWeaponCategory, ShopWeapon>)
-            .GetField("categories", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Scene.Shop);
+        var categories = Scene.ShopCategories;
         // A hidden weapon ahead of a visible one, in the Rifles, beside the scene's hidden one behind.
         var hidden = new ShopWeapon { Type = WeaponsKinds.DefaultPistol, Visible = 0 };
         hidden.Init();
