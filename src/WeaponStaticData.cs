@@ -8,7 +8,7 @@ public class WeaponStaticData : TemplateStaticData<WeaponInfo, WeaponData>
 
 		// These are the shared maximums. Each bar in ViewStats is a weapon's value divided by the
 		// matching field here, so raising one of them shrinks that bar for every weapon.
-		var maxStats = new WeaponInfo(30, 2000, 100, 100, 5, 1, 100);
+		var maxStats = new WeaponInfo(30, 2000, 100, 100, 5, 1, 200);
 		// The order of these names must match the order of the bars built in WeaponData.ViewStats.
 		WeaponData.StatsName = new string[] { StaticData.RUL ? "Урон" : "Damage", StaticData.RUL ? "Дальность" : "Range", StaticData.RUL ? "Патроны" : "Ammo's" };
 		var kind = (int)WeaponsKinds.Pistol;

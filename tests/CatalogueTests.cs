@@ -23,7 +23,7 @@ public class CatalogueTests
         Assert.Equal((int)WeaponsSubTypes.m4, m16.ID);
         Assert.Equal("m4", m16.Name);
         Assert.Equal((int)WeaponsKinds.Rifle, m16.SubType);
-        AssertStats(m16, 0.15f, 1, 1);
+        AssertStats(m16, 0.15f, 0.5f, 1);
         Assert.Equal(new[] { "Damage", "Range", "Ammo's" }, System.Array.ConvertAll(m16.ViewStats(), s => s.Name));
         Assert.NotSame(m16.GetObject(), m16.GetObject());
 

@@ -79,7 +79,7 @@ public class HouseTests
     public void BrowsingShowsTheItemWithAFramedTurningPreview()
     {
         ControllerHouse.I.ActiveByID((int)HouseElementType.Weapons);
-        Assert.Equal(("Glock", "Damage 15%, Range 50%, Ammo's 57%", "Use"), (ui.NameText.text, ui.StatsText.text, ui.StatusText.text));
+        Assert.Equal(("Glock", "Damage 15%, Range 25%, Ammo's 57%", "Use"), (ui.NameText.text, ui.StatsText.text, ui.StatusText.text));
         Assert.Same(Scene.Camera.targetTexture, ui.Preview.texture);
         var model = Scene.PlaceModel.gameObject.GetComponentsInChildren<MeshRenderer>(false);
         Assert.Equal(8, Assert.Single(model).gameObject.layer);
