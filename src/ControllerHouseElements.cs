@@ -37,14 +37,14 @@ public sealed class ControllerHouseWeapons : ControllerHouseElement<HouseWeaponC
         {
             if(categories[i].ID == info.Type)
             {
-                categories[i].Additem(kind);
+                categories[i].AddItem(kind);
                 Available = 1;
                 return;
             }
         }
 
         var cat = new HouseWeaponCategory((WeaponsSubTypes)info.Type);
-        cat.Additem(kind);
+        cat.AddItem(kind);
         categories.Add(cat);
         Available = 1;
     }
@@ -86,14 +86,14 @@ public sealed class ControllerHouseClothes : ControllerHouseElement<HouseClothCa
         {
             if(categories[i].ID == info.Type)
             {
-                categories[i].Additem(kind);
+                categories[i].AddItem(kind);
                 Available = 1;
                 return;
             }
         }
 
         var cat = new HouseClothCategory((ClothesSubTypes)info.Type);
-        cat.Additem(kind);
+        cat.AddItem(kind);
         categories.Add(cat);
         Available = 1;
     }
@@ -130,14 +130,14 @@ public sealed class ControllerHouseCars : ControllerHouseElement<HouseCarCategor
         {
             if(categories[i].ID == info.Type)
             {
-                categories[i].Additem(kind, slotID);
+                categories[i].AddItem(kind, slotID);
                 Available = 1;
                 return;
             }
         }
 
         var cat = new HouseCarCategory((CategoryCar)info.Type);
-        cat.Additem(kind, slotID);
+        cat.AddItem(kind, slotID);
         categories.Add(cat);
         Available = 1;
     }

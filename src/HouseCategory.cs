@@ -24,7 +24,7 @@ public class HouseWeaponCategory : TemplateCategory<HouseWeapon>
     /// Duplicate kinds are ignored; the first add of a new kind makes the category visible and
     /// available.
     /// </summary>
-    public void Additem(WeaponsKinds type)
+    public void AddItem(WeaponsKinds type)
     {
         for(int i = Models.Count - 1; i >= 0; i--)
         {
@@ -58,7 +58,7 @@ public class HouseClothCategory : TemplateCategory<HouseCloth>
     }
 
 
-    public void Additem(ClothKinds type)
+    public void AddItem(ClothKinds type)
     {
         for(int i = Models.Count - 1; i >= 0; i--)
         {
@@ -91,7 +91,7 @@ public class HouseCarCategory : TemplateCategory<HouseCar>
         Name = info.Name;
     }
 
-    public void Additem(CarsKinds kind, int slotID)
+    public void AddItem(CarsKinds kind, int slotID)
     {
         // Duplicates are checked by garage slot, so the same car kind can sit in several slots.
         for(int i = Models.Count - 1; i >= 0; i--)

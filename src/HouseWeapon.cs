@@ -48,7 +48,7 @@ public class HouseWeapon : WeaponModel, IHouseModel
 
     public bool IsUsed()
     {
-        return PlayerController.I.ControlWeapon.CheckAvaialbleWeaponByKinds(Type);
+        return PlayerController.I.ControlWeapon.CheckAvailableWeaponByKinds(Type);
     }
 
     Model IHouseModel.GetModel

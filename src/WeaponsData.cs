@@ -66,7 +66,7 @@ public class WeaponsData : MonoBehaviour
         }
         return false;
 	}
-    public bool CheckAvaialbleWeaponByKinds(WeaponsKinds kind)
+    public bool CheckAvailableWeaponByKinds(WeaponsKinds kind)
     {
         for (var i = AvailableWeapons.Count - 1; i >= 0; i--)
         {

@@ -193,8 +193,8 @@ public class HouseTests
         weapons.SetAvailableWeapon(WeaponsSubTypes.Glock);
         weapons.SetAvailableWeapon(WeaponsSubTypes.Glock);
         Assert.Same(glock, Assert.Single(weapons.AvailableWeapons));
-        Assert.True(weapons.CheckAvaialbleWeaponByKinds(WeaponsKinds.DefaultPistol));
-        Assert.False(weapons.CheckAvaialbleWeaponByKinds(WeaponsKinds.Shotgun));
+        Assert.True(weapons.CheckAvailableWeaponByKinds(WeaponsKinds.DefaultPistol));
+        Assert.False(weapons.CheckAvailableWeaponByKinds(WeaponsKinds.Shotgun));
 
         var pw = glock;
         Assert.False(weapons.CheckAvailableWeapon(WeaponsSubTypes.m4, ref pw));
