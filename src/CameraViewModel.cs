@@ -113,9 +113,9 @@ public class CameraViewModel : MonoBehaviour
         }
         cen /= meshes.Length;
 
-        Vector3 end = bounds.size;
-        float maxsize = end.x > end.y ? (end.x > end.z ? end.x : end.z) : (end.y > end.z ? end.y : end.z);
-        float orient = (end.z + end.y + end.x) / 3.0f;
+        Vector3 size = bounds.size;
+        float maxsize = size.x > size.y ? (size.x > size.z ? size.x : size.z) : (size.y > size.z ? size.y : size.z);
+        float meanSide = (size.z + size.y + size.x) / 3.0f;
         // Distance at which the largest side fills the vertical field of view. Example: maxsize 2
         // with a 60° FOV gives 1 / tan(30°) ≈ 1.73.
         float d = maxsize * 0.5f / Mathf.Tan(Cam.fieldOfView * 0.5f * Mathf.Deg2Rad);
@@ -125,7 +125,7 @@ public class CameraViewModel : MonoBehaviour
         {
             x = 0,
             y = 0,
-            z = -(d + orient * 0.5f)
+            z = -(d + meanSide * 0.5f)
         };
 
         // The root moves, not the camera, so the pivot stays centred on the model while the camera

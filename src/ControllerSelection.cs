@@ -71,9 +71,9 @@ public abstract class ControllerHouseElement<T, T2> : ControllerSelection<T, T2>
                 Available = true
             };
 
-            int colT = cat.Models.Count;
-            c.Types = new int[colT];
-            for(int j = colT - 1; j >= 0; j--)
+            int typeCount = cat.Models.Count;
+            c.Types = new int[typeCount];
+            for(int j = typeCount - 1; j >= 0; j--)
             {
                 c.Types[j] = cat.Models[j].ID;
             }

@@ -207,20 +207,20 @@ namespace OSM
 			// TargetCount is the wanted-star level, 2..5.
 			newInfo.TargetCount = UnityEngine.Random.Range(2, 6);
 
-			// Despite its name, this value is the survival time in seconds, 120..300. Example:
-			// difficulty 5 with 3 stars gives 210 s, money 630 and ammo 6*3*3 = 54.
-			int Reward = Mathf.CeilToInt(18 * newInfo.Difficulty + 120);
+			// The survival time in seconds, 120..300. Example: difficulty 5 with 3 stars gives 210 s,
+			// money 630 and ammo 6*3*3 = 54.
+			int survivalTime = Mathf.CeilToInt(18 * newInfo.Difficulty + 120);
 
-			newInfo.TargetTimer = new TimeSpan(0, 0, Reward);
+			newInfo.TargetTimer = new TimeSpan(0, 0, survivalTime);
 			newInfo.CurrentTimer = newInfo.TargetTimer;
 
-			newInfo.Reward.Add("money", Reward * newInfo.TargetCount);
+			newInfo.Reward.Add("money", survivalTime * newInfo.TargetCount);
 			newInfo.Reward.Add("ammo_m16", (newInfo.Difficulty + 1) * newInfo.TargetCount * newInfo.TargetCount);
 
 			bool rus = StaticData.RUL;
 
 			newInfo.Name = rus ? "Прогулка под свинцовым дождём" : "It's raining lead";
-			newInfo.Description = rus ? "Продержись живым " + Reward + " секунд при приследовании в " + newInfo.TargetCount + " звездах" : "Stay alive for " + Reward + " seconds under " + newInfo.TargetCount + "-star pursuit";
+			newInfo.Description = rus ? "Продержись живым " + survivalTime + " секунд при приследовании в " + newInfo.TargetCount + " звездах" : "Stay alive for " + survivalTime + " seconds under " + newInfo.TargetCount + "-star pursuit";
 			newInfo.AddInfo = rus ? "Переживи полицейскую облаву" : "Survive the manhunt";
 		}
 
