@@ -109,7 +109,7 @@ public sealed class ControllerHouseCars : ControllerHouseElement<HouseCarCategor
         {
             StaticData.RUL ? "Недоступно" : "Unavailable",
             StaticData.RUL ? "Недоступно" : "Unavailable",
-            StaticData.RUL ? string.Empty : string.Empty,
+            string.Empty,
             StaticData.RUL ? "Сесть" : "Get",
         };
         CheckSlots();

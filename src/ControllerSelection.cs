@@ -136,7 +136,7 @@ public abstract class ControllerShop<T, T2> : ControllerSelection<T, T2>, IBuild
         // The first pass counts the visible categories so the array can be sized exactly.
         for(int i = categories.Count - 1; i >= 0; i--)
         {
-            if(categories[i].Visible == 1)
+            if(categories[i].Visible == (int)Visible.True)
             {
                 size++;
             }
@@ -165,7 +165,7 @@ public abstract class ControllerShop<T, T2> : ControllerSelection<T, T2>, IBuild
             models = cat.Models;
             for(int k = models.Count - 1; k >= 0; k--)
             {
-                if(models[k].Visible == 1)
+                if(models[k].Visible == (int)Visible.True)
                 {
                     size2++;
                 }

@@ -11,9 +11,8 @@ public class WeaponStaticData : TemplateStaticData<WeaponInfo, WeaponData>
 		var maxStats = new WeaponInfo(30, 2000, 100, 100, 5, 1, 200);
 		// The order of these names must match the order of the bars built in WeaponData.ViewStats.
 		WeaponData.StatsName = new string[] { StaticData.RUL ? "Урон" : "Damage", StaticData.RUL ? "Дальность" : "Range", StaticData.RUL ? "Патроны" : "Ammo's" };
-		var kind = (int)WeaponsKinds.Pistol;
 		WeaponData weaponData;
-        weaponData = new WeaponData(kind, maxStats, new[] { new WeaponInfo(17, 1003, 5, 15, 3.0f, 0.5f, 50) { ID = (int)WeaponsSubTypes.Glock, Name = "Glock" } }) { Name = StaticData.RUL ? "Пистолеты" : "Pistols" };
+        weaponData = new WeaponData((int)WeaponsKinds.Pistol, maxStats, new[] { new WeaponInfo(17, 1003, 5, 15, 3.0f, 0.5f, 50) { ID = (int)WeaponsSubTypes.Glock, Name = "Glock" } }) { Name = StaticData.RUL ? "Пистолеты" : "Pistols" };
 		categoryList.Add(weaponData);
 		// Items are copied into the flat list only after their category is built, so itemsList and
 		// categoryList stay in step.
@@ -54,9 +53,9 @@ public class WeaponData : TemplateData<WeaponInfo>
     {
         return new Stats[]
         {
-            new Stats { Name = StatsName[0], Value = MaxStats.DamageInBody > 0 ? (float)info.DamageInBody / (float)MaxStats.DamageInBody : 0 },
+            new Stats { Name = StatsName[0], Value = MaxStats.DamageInBody > 0 ? (float)info.DamageInBody / MaxStats.DamageInBody : 0 },
             new Stats { Name = StatsName[1], Value = MaxStats.MaxDistance > 0 ? info.MaxDistance / MaxStats.MaxDistance : 0 },
-            new Stats { Name = StatsName[2], Value = MaxStats.MaxCountAmmoInCage > 0 ? (float)info.MaxCountAmmoInCage / (float)MaxStats.MaxCountAmmoInCage : 0 }
+            new Stats { Name = StatsName[2], Value = MaxStats.MaxCountAmmoInCage > 0 ? (float)info.MaxCountAmmoInCage / MaxStats.MaxCountAmmoInCage : 0 }
         };
     }
 }

@@ -87,9 +87,9 @@ namespace OSM
 			info.ID = ID;
 			// The int overload of Random.Range excludes its upper bound, so this picks mod 0 or 1.
 			info.TypeMissionMod = (OSMTypeMissionMod)UnityEngine.Random.Range(0, 2);
-			// A random difficulty of 0..10 is rolled only for mod 0; every other mod keeps
+			// A random difficulty of 0..10 is rolled only for timed missions; untimed ones keep
 			// difficulty 0. Builders that force Timed roll difficulty again.
-			info.Difficulty = (int)info.TypeMissionMod == 0 ? UnityEngine.Random.Range(0, 11) : 0;
+			info.Difficulty = info.TypeMissionMod == OSMTypeMissionMod.Timed ? UnityEngine.Random.Range(0, 11) : 0;
 			info.Reward = new OSMReward();
 			info.State = OSMMissionState.Ready;
 
@@ -178,7 +178,7 @@ namespace OSM
 
 			// Worked example: cost 35 at difficulty 0 gives money 350 and 350 s.
 			int suppTime = Mathf.CeilToInt(10 / koeff * cost);
-			newInfo.TargetTimer = timed ? new TimeSpan(0, 0, Mathf.CeilToInt(10 / koeff * cost)) : TimeSpan.Zero;
+			newInfo.TargetTimer = timed ? new TimeSpan(0, 0, suppTime) : TimeSpan.Zero;
 			newInfo.CurrentTimer = newInfo.TargetTimer;
 
 			if (timed)
