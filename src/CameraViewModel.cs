@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events ;
-using UnityEngine.SceneManagement ;
 
 public class CameraViewModel : MonoBehaviour
 {

@@ -242,7 +242,3 @@ namespace UnityEngine
     {
     }
 }
-
-namespace UnityEngine.Events
-{
-}
